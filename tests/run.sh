@@ -29,6 +29,9 @@ check() {
 # marker pixels at the edge of the range, one pixel just outside it elsewhere
 bmp "$d/m.bmp" 20 10 4 2 8 6 120 240 20 15 8 15 8 141 250 10
 check 0 "$d/m.bmp 6 4" "" "$d/m.bmp"
+# a cross-shaped marker: its top and bottom are not in its first and last columns
+bmp "$d/c.bmp" 12 12 2 4 8 4 130 250 10 5 1 5 9 130 250 10
+check 0 "$d/c.bmp 5 5" "" "$d/c.bmp"
 bmp "$d/n.bmp" 4 4
 check 0 "$d/n.bmp Marker not found!" "" "$d/n.bmp"
 check 1 "" "usage:imgAnalisys.exe bitmapfilename"

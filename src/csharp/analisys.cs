@@ -73,6 +73,7 @@ class analisys {
 	if(count == 0)
 	    Console.Write("{0} Marker not found!\n", filename);
 	else {
+	    ypos.Sort();
 	    b_min = (int)ypos[0];
 	    b_max = (int)ypos[ypos.Count - 1];
 	    x_pos = (r_max + r_min) / 2;
