@@ -13,7 +13,7 @@ class analisys {
 	int height, width;
 	byte R, G, B;
 	int color_range = 10;
-	int r_max, r_min, b_max, b_min, x, y;
+	int x_max, x_min, y_max, y_min, x, y;
 	int x_pos, y_pos;
 	int count;
 	TextWriter err = Console.Error;
@@ -42,9 +42,9 @@ class analisys {
 	width = img.Width;
 
 	// 変数の初期化
-	r_max = b_max = 0;
-	r_min = height;
-	b_min = width;
+	x_max = y_max = 0;
+	x_min = height;
+	y_min = width;
 	count = 0;
 
 	for(x = 0; x < width; x++) {
@@ -59,10 +59,10 @@ class analisys {
 		if(R - color_range <= r && r <= R + color_range &&
 		        G - color_range <= g && g <= G + color_range &&
 		        B - color_range <= b && b <= B + color_range) {
-		    if(r_max < x)
-			r_max = x;
+		    if(x_max < x)
+			x_max = x;
 		    if(count == 0)
-			r_min = x;
+			x_min = x;
 		    ypos.Add(y);
 		    ++count;
 		}
@@ -74,10 +74,10 @@ class analisys {
 	    Console.Write("{0} Marker not found!\n", filename);
 	else {
 	    ypos.Sort();
-	    b_min = (int)ypos[0];
-	    b_max = (int)ypos[ypos.Count - 1];
-	    x_pos = (r_max + r_min) / 2;
-	    y_pos = (b_min + b_max) / 2;
+	    y_min = (int)ypos[0];
+	    y_max = (int)ypos[ypos.Count - 1];
+	    x_pos = (x_max + x_min) / 2;
+	    y_pos = (y_min + y_max) / 2;
 
 	    // 緑色のマーカーの中心の出力
 	    Console.Write("{0} {1} {2}\n", filename, x_pos, y_pos);
