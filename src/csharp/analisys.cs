@@ -43,8 +43,8 @@ class analisys {
 
 	// 変数の初期化
 	x_max = y_max = 0;
-	x_min = height;
-	y_min = width;
+	x_min = width;
+	y_min = height;
 	count = 0;
 
 	for(x = 0; x < width; x++) {
